@@ -77,7 +77,7 @@ public class GameOver : MonoBehaviour
         }
     }
 
-    private void Restart()
+    public void Restart()
     {
         // With zero or fewer lives the scene is not reloaded and the ad popup opens instead.
         if (Player.Lifes <= 0)

@@ -3,9 +3,9 @@ using UnityEngine;
 public class GameSettings
 {
     /// <summary>
-    /// Starts at 1 (on); nothing here loads the saved value at startup.
+    /// Starts at the value stored under "Vibration", or 1 (on) where none is stored.
     /// </summary>
-    public static int vibration = 1;
+    public static int vibration = PlayerPrefs.GetInt("Vibration", 1);
 
 
     public static void ChangeVibrationSettings(int value)

@@ -255,6 +255,7 @@ public class Shop : MonoBehaviour
     {
         // Skin 5 is outside the shop's 0 to 4 range and needs a sixth material in
         // Playerm.AllSkins.
+        DisableTrail();
         CurrentTrail = -1; //Trail & Skin currently displayed
         CurrentSkin = 5;
 
