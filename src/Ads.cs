@@ -29,7 +29,11 @@ public class Ads : MonoBehaviour
 
         ShowAdPlacementContent ad = placement as ShowAdPlacementContent;
 
-        ad.Show(_showAdCallback);
+        // No placement comes back before the video is ready or where ads aren't supported.
+        if (ad != null)
+        {
+            ad.Show(_showAdCallback);
+        }
 
     }
 

@@ -19,8 +19,8 @@ public class LoadingSavingData : MonoBehaviour
 
     public void LoadPlayer()
     {
-        // This path must match the one SaveSystem writes to.
-        if (File.Exists(Application.persistentDataPath + "/Data"))
+        // This path must match the one SaveSystem writes to. An empty file holds no save yet.
+        if (File.Exists(Application.persistentDataPath + "/Data") && new FileInfo(Application.persistentDataPath + "/Data").Length > 0)
         {
             SaveData data = SaveSystem.loadPlayer();
 
@@ -43,8 +43,8 @@ public class LoadingSavingData : MonoBehaviour
         }
         else
         {
-            // With no file yet, this only creates an empty one, and the current field values stay
-            // as they are.
+            // With no file yet, or an empty one, this only creates an empty one, and the current
+            // field values stay as they are.
             SaveSystem.loadPlayer();
         }
     }

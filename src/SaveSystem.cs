@@ -28,9 +28,9 @@ public static class SaveSystem
     {
         string FilePath = Application.persistentDataPath + "/Data";
 
-        // A missing file is created empty and null is returned, so the caller keeps its current
-        // values.
-        if (!File.Exists(FilePath))
+        // A missing or empty file is created empty and null is returned, so the caller keeps its
+        // current values.
+        if (!File.Exists(FilePath) || new FileInfo(FilePath).Length == 0)
         {
             FileStream FileCreated = new FileStream(FilePath, FileMode.Create);
             FileCreated.Close(); //Close To Create
@@ -41,7 +41,7 @@ public static class SaveSystem
             BinaryFormatter formatter = new BinaryFormatter(); //Binary Format with converted data
             // The binder limits what the file can produce to SaveData.
             formatter.Binder = new SaveDataBinder();
-            FileStream File = new FileStream(FilePath, FileMode.Open);
+            using FileStream File = new FileStream(FilePath, FileMode.Open);
             SaveData Data;
             Data=formatter.Deserialize(File) as SaveData;
             File.Close();//Close Streaming

@@ -1,5 +1,5 @@
 // Plain stand-in for Unity's ad service (UnityEngine.Monetization): no ad is fetched or shown; a shown
-// video stands for one watched to its end.
+// video stands for one watched to its end. A test may set isSupported to stand for a platform without ads.
 using System;
 
 namespace UnityEngine.Monetization
@@ -26,10 +26,10 @@ namespace UnityEngine.Monetization
     {
         static bool initialized;
 
-        public static bool isSupported => true;
+        public static bool isSupported = true;
 
         public static void Initialize(string gameId, bool testMode) => initialized = true;
 
-        public static PlacementContent GetPlacementContent(string placementId) => initialized ? new ShowAdPlacementContent() : null;
+        public static PlacementContent GetPlacementContent(string placementId) => isSupported && initialized ? new ShowAdPlacementContent() : null;
     }
 }

@@ -133,6 +133,12 @@ public class GameTests
         Run("frames 1");
         Assert.Equal(5, Data.Lifes);
         Assert.False(Shown("AdPopup"));
+
+        UnityEngine.Monetization.Monetization.isSupported = false;
+        Click("GivePlayerLifes");
+        UnityEngine.Monetization.Monetization.isSupported = true;
+        Assert.Equal(5, Data.Lifes);
+        Assert.DoesNotContain("error", output.ToString());
     }
 
     [Fact]
@@ -217,6 +223,12 @@ public class GameTests
         Click("Restart");
         Run("frames 2");
         Assert.Equal((10.0, 7.0, 1, true, false), (Data.Cash, Data.BestScore, Data.Lifes, Shop.RedSkin, Shop.WindTrail));
+
+        File.WriteAllBytes(Application.persistentDataPath + "/Data", new byte[0]);
+        Engine.Load("SampleScene");
+        Run("frames 1");
+        Assert.Equal((0.0, 1), (Data.Cash, Data.Lifes));
+        Assert.DoesNotContain("Error", output.ToString());
 
         using (var file = File.Create(Application.persistentDataPath + "/Data"))
         {
