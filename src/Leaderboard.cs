@@ -37,11 +37,11 @@ public class Leaderboard : MonoBehaviour
     public static void PostToLeaderBoard(long newScore)
     {
         // The report result is ignored, so a failed post is not retried.
-        Social.ReportScore(newScore, "YOUR_LEADERBOARD_ID", success => { });
+        Social.ReportScore(newScore, GPGSIds.leaderboard_leaderboard, success => { });
     }
 
     public static void ShowLeaderboardUI()
     {
-        PlayGamesPlatform.Instance.ShowLeaderboardUI("YOUR_LEADERBOARD_ID");
+        PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSIds.leaderboard_leaderboard);
     }
 }
