@@ -92,7 +92,7 @@ public class GamePlay : MonoBehaviour
             Vector3 BallSpawn = new Vector3(7.5f, 6, Random.Range(MinZ, MaxZ));
 
             //Spawn Ball
-            GameObject NewBall = Instantiate(Ball, BallSpawn, Quaternion.identity);
+            Instantiate(Ball, BallSpawn, Quaternion.identity);
         }
             
     }

@@ -34,7 +34,7 @@ public class Utility
     public static List<int> GenerateShuffledData(int TotalGridCount)
     {
         // Odd counts round down, e.g. 15 cells give 7 pairs, 14 values.
-        int pairsCount = (int)(TotalGridCount / 2);
+        int pairsCount = TotalGridCount / 2;
         List<int> data=new List<int>();
         for(int i=0;i<pairsCount;i++)
         {
