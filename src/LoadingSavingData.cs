@@ -12,9 +12,9 @@ public class LoadingSavingData : MonoBehaviour
 
     public void SavePlayer()
     {
-        // SaveClicks opens the file without creating it. LoadPlayer in Start creates it, and Start
-        // runs before the first Update save.
-        SaveSystem.SaveClicks(S, P);
+        // SaveSystem.SavePlayer opens the file without creating it. LoadPlayer in Start creates it, and
+        // Start runs before the first Update save.
+        SaveSystem.SavePlayer(S, P);
     }
 
     public void LoadPlayer()

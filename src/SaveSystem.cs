@@ -9,7 +9,7 @@ public static class SaveSystem
     //They are also used globally
     //Global=Everything
 
-    public static void SaveClicks(Shop S, PlayerData P)
+    public static void SavePlayer(Shop S, PlayerData P)
     {
         BinaryFormatter formatter = new BinaryFormatter(); //Binary Format with converted data
         string FilePath = Application.persistentDataPath + "/Data";
